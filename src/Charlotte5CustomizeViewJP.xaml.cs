@@ -499,11 +499,12 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
         }
 
         /// <summary>
-        /// This clears the profile list on the view model, not the one under GetCharlotte4.
+        /// This clears the profile list under GetCharlotte4, the one that AddProfileInProfileList
+        /// fills and SetProfileOnProfileChangeMapping reads.
         /// </summary>
         public void ClearProfileList()
         {
-            ((Ixtelin.Synapse3.ViewModel.Charlotte5VM)this.DataContext).GetProfileList.Clear();
+            ((Ixtelin.Synapse3.ViewModel.Charlotte5VM)this.DataContext).GetCharlotte4.GetProfileList.Clear();
         }
 
         /// <summary>
