@@ -33,6 +33,15 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
 
         private void Charlotte5CustomizeView_Loaded(object sender, RoutedEventArgs e)
         {
+            // The selected profile's stored mappings are loaded, and the standard layer is copied
+            // onto the keys before they are styled.
+            if (((Ixtelin.Synapse3.ViewModel.Charlotte5VM)this.DataContext).GetCharlotte4.SelectedProfile != null)
+            {
+                objMappingClient = new MappingClient();
+                objKeyMappingList = objMappingClient.GetMappings(((Ixtelin.Synapse3.ViewModel.Charlotte5VM)this.DataContext).GetCharlotte4.SelectedProfile.DeviceProfile.ProfileId);
+                GetKeyMappings(((Ixtelin.Synapse3.ViewModel.Charlotte5VM)this.DataContext).GetCharlotte4.SelectedProfile.GetSetButtonGroup, false);
+                AssignmentBinding();
+            }
         }
 
         #region ICustomizeView Functions
@@ -447,8 +456,8 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
                     }
 
                     // This is true unless the button is disabled and its ButtonKey is exactly
-                    // "Key_Left_ALt". The ordinal comparison is case-sensitive.
-                    if (!specificBtn.IsDisabled || specificBtn.ButtonKey != "Key_Left_ALt")
+                    // "Key_Left_ALT". The ordinal comparison is case-sensitive.
+                    if (!specificBtn.IsDisabled || specificBtn.ButtonKey != "Key_Left_ALT")
                     {
                         // The panel is opened only on the hidden-to-visible transition. Clicking
                         // further keys while it is open only changes ButtonActionName.
@@ -482,7 +491,7 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
         /// </summary>
         public void SetIsFromMacro(bool isFromMacro, object datacontext)
         {
-            ((Ixtelin.Synapse3.ViewModel.Charlotte5VM)datacontext).GetCharlotte4.IsFromMacro = true;
+            ((Ixtelin.Synapse3.ViewModel.Charlotte5VM)datacontext).GetCharlotte4.IsFromMacro = isFromMacro;
         }
 
         public void SetMacroName(string macroName)
@@ -556,7 +565,6 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
 
         public bool GetIsFromMacro(object datacontext)
         {
-            ((Ixtelin.Synapse3.ViewModel.Charlotte5VM)datacontext).GetCharlotte4.IsFromMacro = true;
             return ((Ixtelin.Synapse3.ViewModel.Charlotte5VM)datacontext).GetCharlotte4.IsFromMacro;
         }
 

@@ -20,8 +20,7 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
 
         public Ixtelin.Synapse3.Common.ICustomizeView GetCustomizeView()
         {
-            // Always null, so callers must handle it.
-            return null;
+            return _Panel;
         }
 
         public System.Windows.Threading.Dispatcher GetDispatcher()
