@@ -948,28 +948,28 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
 
                                 Ixtelin.Synapse3.Model.MacrosConfigrationModel objMacro = new Ixtelin.Synapse3.Model.MacrosConfigrationModel();
 
-                                // Only the repeat count is taken from the mapping into the new
-                                // macro model.
+                                // The repeat count and the playback option are taken from the
+                                // mapping into the new macro model.
                                 objMacro.RepeatCount = objMapping.MacroGroup.RepeatCount;
-                                if (objMacro.SelectedPlybackOption.Option == UtilityFunctions.GetStringValue(PlayBackOptionsEnum.ONLY_WHILE_PRESSED))
+                                if (objMapping.MacroGroup.MacroPlaybackOption == MacroPlaybackOption.WhilePressed)
                                 {
-                                    objMapping.MacroGroup.MacroPlaybackOption = MacroPlaybackOption.WhilePressed;
+                                    objMacro.SelectedPlybackOption.Option = UtilityFunctions.GetStringValue(PlayBackOptionsEnum.ONLY_WHILE_PRESSED);
                                 }
-                                else if (objMacro.SelectedPlybackOption.Option == UtilityFunctions.GetStringValue(PlayBackOptionsEnum.ONETIME))
+                                else if (objMapping.MacroGroup.MacroPlaybackOption == MacroPlaybackOption.OneTime)
                                 {
-                                    objMapping.MacroGroup.MacroPlaybackOption = MacroPlaybackOption.OneTime;
+                                    objMacro.SelectedPlybackOption.Option = UtilityFunctions.GetStringValue(PlayBackOptionsEnum.ONETIME);
                                 }
-                                else if (objMacro.SelectedPlybackOption.Option == UtilityFunctions.GetStringValue(PlayBackOptionsEnum.REPEAT_UNTIL_RELEASED))
+                                else if (objMapping.MacroGroup.MacroPlaybackOption == MacroPlaybackOption.Toggle)
                                 {
-                                    objMapping.MacroGroup.MacroPlaybackOption = MacroPlaybackOption.Toggle;
+                                    objMacro.SelectedPlybackOption.Option = UtilityFunctions.GetStringValue(PlayBackOptionsEnum.REPEAT_UNTIL_RELEASED);
                                 }
-                                else if (objMacro.SelectedPlybackOption.Option == UtilityFunctions.GetStringValue(PlayBackOptionsEnum.REPEAT_A_SPECIAL_NUMBER))
+                                else if (objMapping.MacroGroup.MacroPlaybackOption == MacroPlaybackOption.RepeatNTimes)
                                 {
-                                    objMapping.MacroGroup.MacroPlaybackOption = MacroPlaybackOption.RepeatNTimes;
+                                    objMacro.SelectedPlybackOption.Option = UtilityFunctions.GetStringValue(PlayBackOptionsEnum.REPEAT_A_SPECIAL_NUMBER);
                                 }
-                                else if (objMacro.SelectedPlybackOption.Option == UtilityFunctions.GetStringValue(PlayBackOptionsEnum.REPEAT_INTIL_PRESSED_AGAIN))
+                                else if (objMapping.MacroGroup.MacroPlaybackOption == MacroPlaybackOption.RepeatUntilPressedAgain)
                                 {
-                                    objMapping.MacroGroup.MacroPlaybackOption = MacroPlaybackOption.RepeatUntilPressedAgain;
+                                    objMacro.SelectedPlybackOption.Option = UtilityFunctions.GetStringValue(PlayBackOptionsEnum.REPEAT_INTIL_PRESSED_AGAIN);
                                 }
 
                                 matchingButtons.FirstOrDefault().ButtonAssignmentModel = objMacro;
