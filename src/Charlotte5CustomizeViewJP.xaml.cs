@@ -632,7 +632,7 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
             // called.
             foreach (var objMapping in this.objKeyMappingList.MappingList.Where(p => p.IsHyperShift == isHyperShift))
             {
-                foreach (var btn in objGroups)
+                foreach (var objGroup in objGroups)
                 {
                     // The key stays empty when the mapping names no recognized mouse or DKM input.
                     // Then only a button whose key is empty after removing spaces could match.
@@ -654,7 +654,7 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
 
                     // Spaces in ButtonKey are removed before the exact, case-sensitive comparison
                     // with _btnKey.
-                    var matchingButtons = btn.ButtonList.Where(p => p.ButtonKey.Replace(" ", "").Equals(_btnKey));
+                    var matchingButtons = objGroup.ButtonList.Where(p => p.ButtonKey.Replace(" ", "").Equals(_btnKey));
 
                     // matchingButtons is a lazy query. Each FirstOrDefault below runs the filter
                     // again and returns the same first button, as long as ButtonList is not
