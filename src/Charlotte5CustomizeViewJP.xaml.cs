@@ -148,7 +148,7 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
                                     TextBlock lblkey1 = (TextBlock)UtilityFunctions.FindChild(pnlTooltip, "KeyValue");
                                     TextBlock lblAssignment1 = (TextBlock)UtilityFunctions.FindChild(pnlTooltip, "KeyAssignment");
                                     TextBlock lblValue1 = (TextBlock)UtilityFunctions.FindChild(pnlTooltip, "KeyAssignmentValue");
-                                    TextBlock lblinno1 = (TextBlock)UtilityFunctions.FindChild(pnlTooltip, "InfoMsg");
+                                    TextBlock lblInfo1 = (TextBlock)UtilityFunctions.FindChild(pnlTooltip, "InfoMsg");
                                     TextBlock lblinter = (TextBlock)UtilityFunctions.FindChild(pnlTooltip, "InterDeviceName");
                                     TextBlock lblerr = (TextBlock)UtilityFunctions.FindChild(pnlTooltip, "ErrorMsg");
 
@@ -159,7 +159,7 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
                                     lblkey1.Visibility = Visibility.Collapsed;
                                     lblAssignment1.Visibility = Visibility.Collapsed;
                                     lblValue1.Visibility = Visibility.Collapsed;
-                                    lblinno1.Visibility = Visibility.Collapsed;
+                                    lblInfo1.Visibility = Visibility.Collapsed;
                                     lblinter.Visibility = Visibility.Collapsed;
                                     lblerr.Visibility = Visibility.Collapsed;
 
@@ -201,7 +201,7 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
 
                                     // The text branches run only when all four main text blocks
                                     // were found in the panel.
-                                    if (lblkey1 != null && lblAssignment1 != null && lblValue1 != null && lblinno1 != null)
+                                    if (lblkey1 != null && lblAssignment1 != null && lblValue1 != null && lblInfo1 != null)
                                     {
                                         lblkey1.Visibility = Visibility.Visible;
                                         lblAssignment1.Visibility = Visibility.Visible;
@@ -220,19 +220,19 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
                                         // value.
                                         if (!String.IsNullOrEmpty(btn.MultimediaAssignmentValue) && (((Ixtelin.Synapse3.ViewModel.Charlotte5VM)this.DataContext).GetCharlotte4.SelectedProfile.IsDualMode == false && ((Ixtelin.Synapse3.ViewModel.Charlotte5VM)this.DataContext).GetCharlotte4.SelectedProfile.GetFunctionKeyMode.IsMultimediaEnabled == true || (((Ixtelin.Synapse3.ViewModel.Charlotte5VM)this.DataContext).GetCharlotte4.SelectedProfile.IsDualMode == true && ((Ixtelin.Synapse3.ViewModel.Charlotte5VM)this.DataContext).GetCharlotte4.SelectedProfile.GetFunctionKeyMode.IsMultimediaEnabled == false)))
                                         {
-                                            lblinno1.Visibility = Visibility.Visible;
+                                            lblInfo1.Visibility = Visibility.Visible;
 
                                             lblkey1.Text = btn.DefaultValue;
-                                            lblinno1.Text = Application.Current.FindResource("cannotRemapped").ToString();
+                                            lblInfo1.Text = Application.Current.FindResource("cannotRemapped").ToString();
                                             lblAssignment1.Text = Application.Current.FindResource(btn.MultimediaAssignmentType).ToString();
                                             lblValue1.Text = Application.Current.FindResource(btn.MultimediaAssignmentValue).ToString();
                                         }
                                         else if (!String.IsNullOrEmpty(btn.ArrowKeyAssignmentValue) && ((Ixtelin.Synapse3.ViewModel.Charlotte5VM)this.DataContext).GetCharlotte4.SelectedProfile.IsDualMode == true)
                                         {
-                                            lblinno1.Visibility = Visibility.Visible;
+                                            lblInfo1.Visibility = Visibility.Visible;
 
                                             lblkey1.Text = btn.DefaultValue;
-                                            lblinno1.Text = Application.Current.FindResource("cannotRemapped").ToString();
+                                            lblInfo1.Text = Application.Current.FindResource("cannotRemapped").ToString();
                                             lblAssignment1.Text = btn.Assignment.ToUpper();
                                             lblValue1.Text = btn.ArrowKeyAssignmentValue;
 
@@ -242,28 +242,28 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
                                             // The Window key is always reported as not remappable
                                             // when it is not disabled. This matches MouseClick,
                                             // which ignores clicks on it.
-                                            lblinno1.Visibility = Visibility.Visible;
+                                            lblInfo1.Visibility = Visibility.Visible;
 
                                             lblkey1.Text = btn.DefaultValue?.ToUpper();
                                             lblAssignment1.Text = btn.Assignment;
                                             lblValue1.Text = btn.DefaultValue;
-                                            lblinno1.Text = Application.Current.FindResource("cannotRemapped")?.ToString();
+                                            lblInfo1.Text = Application.Current.FindResource("cannotRemapped")?.ToString();
                                         }
                                         else if (btn.ButtonKey == "Key_Left_Function" || btn.ButtonKey == "Key_Right_Function")
                                         {
                                             // Both Fn keys always show the Hypershift label as
                                             // both assignment and value, together with the
                                             // not-remappable note.
-                                            lblinno1.Visibility = Visibility.Visible;
+                                            lblInfo1.Visibility = Visibility.Visible;
 
                                             lblkey1.Text = btn.DefaultValue?.ToUpper();
                                             lblAssignment1.Text = Application.Current.FindResource("IXTELIN_HYPERSHIFT")?.ToString();
                                             lblValue1.Text = Application.Current.FindResource("IXTELIN_HYPERSHIFT")?.ToString();
-                                            lblinno1.Text = Application.Current.FindResource("cannotRemapped")?.ToString();
+                                            lblInfo1.Text = Application.Current.FindResource("cannotRemapped")?.ToString();
                                         }
                                         else if (!btn.IsVisible)
                                         {
-                                            lblinno1.Visibility = Visibility.Visible;
+                                            lblInfo1.Visibility = Visibility.Visible;
 
                                             lblkey1.Text = btn.DefaultValue?.ToUpper();
                                             lblAssignment1.Text = btn.Assignment.ToUpper();
@@ -279,7 +279,7 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
                                             {
                                                 lblValue1.Text = btn.DefaultValue;
                                             }
-                                            lblinno1.Text = Application.Current.FindResource("cannotRemapped")?.ToString();
+                                            lblInfo1.Text = Application.Current.FindResource("cannotRemapped")?.ToString();
                                         }
                                         else if (btn.IsInterDeviceNotConnected)
                                         {
@@ -341,14 +341,14 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
                                     TextBlock lblkey = (TextBlock)UtilityFunctions.FindChild(pnlTooltip, "KeyValue");
                                     TextBlock lblAssignment = (TextBlock)UtilityFunctions.FindChild(pnlTooltip, "KeyAssignment");
                                     TextBlock lblValue = (TextBlock)UtilityFunctions.FindChild(pnlTooltip, "KeyAssignmentValue");
-                                    TextBlock lblinno = (TextBlock)UtilityFunctions.FindChild(pnlTooltip, "InfoMsg");
+                                    TextBlock lblInfo = (TextBlock)UtilityFunctions.FindChild(pnlTooltip, "InfoMsg");
 
                                     lblkey.Visibility = Visibility.Collapsed;
                                     lblAssignment.Visibility = Visibility.Collapsed;
                                     lblValue.Visibility = Visibility.Collapsed;
-                                    lblinno.Visibility = Visibility.Collapsed;
+                                    lblInfo.Visibility = Visibility.Collapsed;
 
-                                    if (lblkey != null && lblAssignment != null && lblValue != null && lblinno != null)
+                                    if (lblkey != null && lblAssignment != null && lblValue != null && lblInfo != null)
                                     {
                                         lblkey.Visibility = Visibility.Visible;
                                         lblAssignment.Visibility = Visibility.Visible;
@@ -360,7 +360,7 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
                                             // when gaming mode disables the Windows key.
                                             if (((Ixtelin.Synapse3.ViewModel.Charlotte5VM)this.DataContext).GetCharlotte4.SelectedProfile.GetGamingMode.IsDisableWindowsKey)
                                             {
-                                                lblinno.Visibility = Visibility.Visible;
+                                                lblInfo.Visibility = Visibility.Visible;
 
                                                 lblkey.Text = btn.DefaultValue?.ToUpper();
                                                 lblAssignment.Text = btn.Assignment;
@@ -368,7 +368,7 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
                                                 // TryFindResource returns null when the key is
                                                 // missing, so the info line is left empty rather
                                                 // than throwing.
-                                                lblinno.Text = (String)Application.Current.TryFindResource("WinKeyGamingModeOn");
+                                                lblInfo.Text = (String)Application.Current.TryFindResource("WinKeyGamingModeOn");
                                             }
                                             
                                         }
