@@ -1,7 +1,6 @@
 using Contract.MappingsLib;
 using Ixtelin.Synapse3.Common;
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
@@ -111,7 +110,7 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
@@ -422,7 +421,7 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
                 // Only the first button group is searched here, unlike the tooltip, which scans
                 // every group. With no groups, FirstOrDefault yields null and reading ButtonList
                 // throws.
-                var buttonList = ((Ixtelin.Synapse3.ViewModel.Charlotte5VM)this.DataContext).GetCharlotte4.SelectedProfile.GetSetButtonGroup.Select(a => a).FirstOrDefault().ButtonList;
+                var buttonList = ((Ixtelin.Synapse3.ViewModel.Charlotte5VM)this.DataContext).GetCharlotte4.SelectedProfile.GetSetButtonGroup.FirstOrDefault().ButtonList;
                 // Key names are matched ignoring case. Element names are unique within the XAML
                 // name scope, so FirstOrDefault picks the single match.
                 var specificBtn = buttonList.Where(u => u.ButtonKey.ToLower() == ButtonAction.Name.ToLower()).FirstOrDefault();
@@ -924,9 +923,7 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
                                 // A new MacroClient is created and all macro names and ids are
                                 // fetched for each macro mapping processed.
                                 objMacroClient = new MacroClient();
-                                var macroList = new List<Contract.MacroLib.Macro>();
-
-                                macroList = objMacroClient.GetAllNameAndIdOnly();
+                                var macroList = objMacroClient.GetAllNameAndIdOnly();
 
                                 // If the macro id is not among the listed macros, AssignmentValue
                                 // keeps whatever the button held before.
