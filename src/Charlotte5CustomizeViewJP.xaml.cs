@@ -397,8 +397,7 @@ namespace Ixtelin.Synapse3.Charlotte5CustomizeViewJP
             }
         }
 
-        private
-        void MouseClick(object sender, MouseButtonEventArgs e)
+        private void MouseClick(object sender, MouseButtonEventArgs e)
         {
             if (((Ixtelin.Synapse3.ViewModel.Charlotte5VM)this.DataContext).GetCharlotte4.SelectedProfile != null)
             {
